@@ -136,7 +136,7 @@ public class loadGameBg : MonoBehaviour
 			{
 				// Only "fl", "fr", "rl", "rr" and "RR" have their own drive type; any other code
 				// becomes mix.
-				temp.GetComponent<Stoper>().trainDrive = track_Data[6] == "fl" ? DriveType.frontLeft : track_Data[6] == "fr" ? DriveType.frontRight : track_Data[6] == "rl" ? DriveType.rearLeft : track_Data[6] == "rr" ? DriveType.rearRight : track_Data[6] == "RR"?DriveType.RR:DriveType.mix;  /// set train drive type 
+				temp.GetComponent<Stoper>().trainDrive = track_Data[6] == "fl" ? DriveType.FrontLeft : track_Data[6] == "fr" ? DriveType.FrontRight : track_Data[6] == "rl" ? DriveType.RearLeft : track_Data[6] == "rr" ? DriveType.RearRight : track_Data[6] == "RR"?DriveType.REARRIGHT_:DriveType.mix;  /// set train drive type 
 				// Only c pieces are dual curves; e pieces are single.
 				if(track_Data[0] == "c")
 				{
