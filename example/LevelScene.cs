@@ -104,7 +104,7 @@ public static class LevelScene
     /// <summary>
     /// Sets a field the way the engine's inspector does, private serialized ones included.
     /// </summary>
-    public static void SetField(object target, string field, object value)
+    static void SetField(object target, string field, object value)
     {
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }

@@ -3,7 +3,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 
 int level = args.Length > 0 ? int.Parse(args[0]) : 1;
 GameObject manager = LevelScene.Build(level);
