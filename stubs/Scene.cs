@@ -59,7 +59,8 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			for (var waiting = Running().Where(m => !m.started).ToList(); waiting.Count > 0; waiting = Running().Where(m => !m.started).ToList())
+			List<MonoBehaviour> waiting;
+			while ((waiting = Running().Where(m => !m.started).ToList()).Count > 0)
 			{
 				foreach (MonoBehaviour m in waiting)
 				{
@@ -126,7 +127,7 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Running()
 		{
-			return objects.Where(g => g.inScene && g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(IsRunning).ToList();
+			return objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(IsRunning).ToList();
 		}
 	}
 }
