@@ -31,6 +31,17 @@ public class AdManager : MonoBehaviour {
 		this.rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
 	}
 
+	void OnDestroy() {
+		// The singleton outlives this component: unregister, or its events reach a destroyed object.
+		RewardBasedVideoAd.Instance.OnAdLoaded -= this.HandleRewardBasedVideoLoaded;
+		RewardBasedVideoAd.Instance.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
+		RewardBasedVideoAd.Instance.OnAdOpening -= this.HandleRewardBasedVideoOpened;
+		RewardBasedVideoAd.Instance.OnAdStarted -= this.HandleRewardBasedVideoStarted;
+		RewardBasedVideoAd.Instance.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
+		RewardBasedVideoAd.Instance.OnAdClosed -= this.HandleRewardBasedVideoClosed;
+		RewardBasedVideoAd.Instance.OnAdLeavingApplication -= this.HandleRewardBasedVideoLeftApplication;
+	}
+
 	void Update() {
 		this.deltaTime += (Time.deltaTime - this.deltaTime) * 0.1f;
 	}

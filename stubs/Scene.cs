@@ -38,10 +38,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Empties the scene and resets time, saved values, held keys and the audio pause.
+		/// Unloads the scene (OnDestroy for the scripts that started) and resets time, saved values, held
+		/// keys and the audio pause.
 		/// </summary>
 		public static void Clear()
 		{
+			foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToList())
+			{
+				g.Kill();
+			}
 			objects.Clear();
 			routines.Clear();
 			frameCount = 0;

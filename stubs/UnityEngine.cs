@@ -160,6 +160,10 @@ namespace UnityEngine
 		{
 			destroyed = true;
 			Scene.objects.Remove(this);
+			foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().Where(m => m.started))
+			{
+				m.Call("OnDestroy");
+			}
 			foreach (Transform child in transform)
 			{
 				child.gameObject.Kill();

@@ -166,6 +166,10 @@ public class PropTests
     [Fact]
     public void AdsRequestByNameAndShowOnce()
     {
+        // An unloaded scene's AdManager leaves no handlers on the video singleton.
+        LevelScene.Node("Ads").AddComponent<AdManager>();
+        Scene.Frame(1 / 60f);
+        Scene.Clear();
         AdManager ads = LevelScene.Node("Ads").AddComponent<AdManager>();
         FieldInfo interstitial = typeof(AdManager).GetField("interstitial", BindingFlags.Instance | BindingFlags.NonPublic);
         var output = new StringWriter();
