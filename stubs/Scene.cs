@@ -47,7 +47,6 @@ namespace UnityEngine
 			{
 				g.Kill();
 			}
-			objects.Clear();
 			routines.Clear();
 			frameCount = 0;
 			Time.time = 0;
