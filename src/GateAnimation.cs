@@ -15,7 +15,6 @@ public class GateAnimation : MonoBehaviour
 
     void Start()
     {
-        Vector3 w = transform.InverseTransformDirection(Vector3.forward);
         gateContainer[0] = lGate;
         gateContainer[1] = rGate;
 

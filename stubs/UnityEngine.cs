@@ -252,14 +252,12 @@ namespace UnityEngine
 
 		public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
 		public void LookAt(Transform target) { rotation = Quaternion.LookRotation(target.position - position); }
-		public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
 	}
 
 	public struct Vector3
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 		public float magnitude { get { return ((N.Vector3)this).Length(); } }
 
 		public static implicit operator N.Vector3(Vector3 v) { return new N.Vector3(v.x, v.y, v.z); }
