@@ -30,33 +30,33 @@ public class Barrier_ : MonoBehaviour {
 
 		rotation = Quaternion.Euler (0, 0, 0);
 		// lights needs at least six entries and onOff at least two, or these lines throw.
-		lights [0].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[0];
-		lights [1].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
-		lights [2].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
-		lights [3].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[0];
-		lights [4].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
-		lights [5].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
+		lights [0].GetComponent<Renderer>().material.mainTexture=onOff[0];
+		lights [1].GetComponent<Renderer>().material.mainTexture=onOff[1];
+		lights [2].GetComponent<Renderer>().material.mainTexture=onOff[1];
+		lights [3].GetComponent<Renderer>().material.mainTexture=onOff[0];
+		lights [4].GetComponent<Renderer>().material.mainTexture=onOff[1];
+		lights [5].GetComponent<Renderer>().material.mainTexture=onOff[1];
 
 		// Waits 10 to 19 whole seconds.
 		yield return new WaitForSeconds (Random.Range (10, 20));
-		lights [0].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
-		lights [1].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[0];
-		lights [2].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
-		lights [3].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
-		lights [4].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[0];
-		lights [5].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
+		lights [0].GetComponent<Renderer>().material.mainTexture=onOff[1];
+		lights [1].GetComponent<Renderer>().material.mainTexture=onOff[0];
+		lights [2].GetComponent<Renderer>().material.mainTexture=onOff[1];
+		lights [3].GetComponent<Renderer>().material.mainTexture=onOff[1];
+		lights [4].GetComponent<Renderer>().material.mainTexture=onOff[0];
+		lights [5].GetComponent<Renderer>().material.mainTexture=onOff[1];
 
 		// Set before the wait so Update eases the barrier toward 90 degrees meanwhile.
 		rotation = Quaternion.Euler (0, 0, 90);
 		yield return new WaitForSeconds (Random.Range (7, 10));
 
 
-		lights [0].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
-		lights [1].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[0];
-		lights [2].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
-		lights [3].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
-		lights [4].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[0];
-		lights [5].GetComponent<Renderer>().material.mainTexture=(Texture)onOff[1];
+		lights [0].GetComponent<Renderer>().material.mainTexture=onOff[1];
+		lights [1].GetComponent<Renderer>().material.mainTexture=onOff[0];
+		lights [2].GetComponent<Renderer>().material.mainTexture=onOff[1];
+		lights [3].GetComponent<Renderer>().material.mainTexture=onOff[1];
+		lights [4].GetComponent<Renderer>().material.mainTexture=onOff[0];
+		lights [5].GetComponent<Renderer>().material.mainTexture=onOff[1];
 
 		// Starts the cycle again, so the barrier returns toward 0 after the next wait.
 		this.StartCoroutine (targetRotation ());
