@@ -51,12 +51,12 @@ public class Stoper : MonoBehaviour
     void Start()
     {
         // Looked up again in loadIngStopperSetUp because that call can run before Start.
-        textureContainer = ((TextureContainer)FindObjectOfType(typeof(TextureContainer)));
+        textureContainer = (TextureContainer)FindObjectOfType(typeof(TextureContainer));
     }
 
     public void loadIngStopperSetUp()
     {
-        textureContainer = ((TextureContainer)FindObjectOfType(typeof(TextureContainer)));
+        textureContainer = (TextureContainer)FindObjectOfType(typeof(TextureContainer));
         // Each front case shows one outer indicator on each side pair (1 and 2 for left, 0 and 3
         // for right), which blinkGreen then alternates.
         switch (trainDrive)
@@ -139,9 +139,8 @@ public class Stoper : MonoBehaviour
                     {
                         // Objects whose name begins with "DS_" carry a second speed sign that
                         // mirrors the first.
-                        string ChkDialogue = gameObject.name;
-                        string[] Varr = ChkDialogue.Split('_');
-                        if(Varr[0]=="DS")
+                        string[] nameParts = gameObject.name.Split('_');
+                        if(nameParts[0]=="DS")
                         {
                             speedLimiter1.SetActive(true);
                             speedLimiter1.transform.GetChild(0).GetComponent<SpeedTrackChange>().cgangeMat(matNmber);
