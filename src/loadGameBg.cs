@@ -16,7 +16,7 @@ public class loadGameBg : MonoBehaviour
      /// <summary>
      /// Holds the prefab array chosen for the current piece.
      /// </summary>
-     GameObject[] tt;
+     GameObject[] trackPrefabs;
      /// <summary>
      /// One marker root per piece letter, in the order a, b, c, d, e; each root's children are the
      /// placement points.
@@ -97,29 +97,29 @@ public class loadGameBg : MonoBehaviour
 		
 		for(int i = 0; i < trackT [shuffleNum].Length; i++)
 		{
-			GameObject temp;
+			GameObject track;
 			string trackName = trackT[shuffleNum][i];
 			string[] track_Data = trackName.Split('_');
 			// Any letter other than a to d falls through to path 4 and TrackPrefabsE. This line
 			// and the next must map letters the same way.
 			int TrackSpawnPointNmber = track_Data[0] == "a" ? 0 :track_Data[0] == "b" ? 1 : track_Data[0] == "c" ? 2 : track_Data[0] == "d" ? 3 : 4;
-			tt= track_Data[0] == "a" ? TrackPrefabsA : track_Data[0] == "b" ? TrackPrefabsB : track_Data[0] == "c" ? TrackPrefabsC : track_Data[0] == "d" ? TrackPrefabsD : TrackPrefabsE;
+			trackPrefabs= track_Data[0] == "a" ? TrackPrefabsA : track_Data[0] == "b" ? TrackPrefabsB : track_Data[0] == "c" ? TrackPrefabsC : track_Data[0] == "d" ? TrackPrefabsD : TrackPrefabsE;
 						
 			// instanciate a tarck	
-			temp  = Instantiate(tt[int.Parse(track_Data[1])], trackpathNumber[TrackSpawnPointNmber].transform.GetChild(int.Parse(track_Data[2])).transform.position,
+			track  = Instantiate(trackPrefabs[int.Parse(track_Data[1])], trackpathNumber[TrackSpawnPointNmber].transform.GetChild(int.Parse(track_Data[2])).transform.position,
 			trackpathNumber[TrackSpawnPointNmber].transform.GetChild(int.Parse(track_Data[2])).transform.rotation);
 
 				
 			// Copies the marker's scale onto the piece with x forced positive. A marker at x scale
 			// -2 gives the piece +2, so it is not mirrored.
-			Vector3 newTrackPosition =	new Vector3( Mathf.Abs(trackpathNumber[TrackSpawnPointNmber].transform.GetChild(int.Parse(track_Data[2])).transform.localScale.x),
+			Vector3 newTrackScale =	new Vector3( Mathf.Abs(trackpathNumber[TrackSpawnPointNmber].transform.GetChild(int.Parse(track_Data[2])).transform.localScale.x),
 							trackpathNumber[TrackSpawnPointNmber].transform.GetChild(int.Parse(track_Data[2])).transform.localScale.y,
 							trackpathNumber[TrackSpawnPointNmber].transform.GetChild(int.Parse(track_Data[2])).transform.localScale.z );
 			// set instantiate a tarck name
- 			temp.name = trackpathNumber[TrackSpawnPointNmber].transform.GetChild(int.Parse(track_Data[2])).gameObject.name;
-			temp.transform.localScale = newTrackPosition;
+ 			track.name = trackpathNumber[TrackSpawnPointNmber].transform.GetChild(int.Parse(track_Data[2])).gameObject.name;
+			track.transform.localScale = newTrackScale;
 			// Every track prefab must carry a Stoper, or the lines below throw.
-			Stoper stp = temp.GetComponent<Stoper>();
+			Stoper stp = track.GetComponent<Stoper>();
 			
 			
 			// Only the exact uppercase code sets a flag. "st", "rc" and "sp" all mean off, and so
@@ -136,15 +136,15 @@ public class loadGameBg : MonoBehaviour
 			{
 				// Only "fl", "fr", "rl", "rr" and "RR" have their own drive type; any other code
 				// becomes mix.
-				temp.GetComponent<Stoper>().trainDrive = track_Data[6] == "fl" ? DriveType.FrontLeft : track_Data[6] == "fr" ? DriveType.FrontRight : track_Data[6] == "rl" ? DriveType.RearLeft : track_Data[6] == "rr" ? DriveType.RearRight : track_Data[6] == "RR"?DriveType.REARRIGHT_:DriveType.mix;  /// set train drive type 
+				track.GetComponent<Stoper>().trainDrive = track_Data[6] == "fl" ? DriveType.FrontLeft : track_Data[6] == "fr" ? DriveType.FrontRight : track_Data[6] == "rl" ? DriveType.RearLeft : track_Data[6] == "rr" ? DriveType.RearRight : track_Data[6] == "RR"?DriveType.REARRIGHT_:DriveType.mix;  /// set train drive type 
 				// Only c pieces are dual curves; e pieces are single.
 				if(track_Data[0] == "c")
 				{
-					temp.GetComponent<Stoper>().dualCurve = true;       
+					track.GetComponent<Stoper>().dualCurve = true;       
 				}
 				else
 				{
-					temp.GetComponent<Stoper>().dualCurve = false;        
+					track.GetComponent<Stoper>().dualCurve = false;        
 				}
 			}else
 			{	
