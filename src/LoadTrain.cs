@@ -368,26 +368,26 @@ public class LoadTrain : MonoBehaviour
 
 	}
 
-	public void loadVehicle(int vehicleNum,int vehiclePos)
+	public void loadVehicle(int vehicleNum,int levelIndex)
 	{
 		gameplay=gameObject.GetComponent<CarGameplay>();
 
 
-		Debug.Log(levelSuffle[vehiclePos]);
+		Debug.Log(levelSuffle[levelIndex]);
 		// Index 0 of each row is the player, so a row of n markers gives n-1 parking spots; the
 		// row {22,6,9} gives two. A row must hold at least one entry, or the length is -1 and this
 		// throws.
-		gameplay.parkingArea = new GameObject[playerPostion [levelSuffle [vehiclePos]].Length-1];
-		for (int i=0; i<playerPostion[levelSuffle[vehiclePos]].Length; i++) 
+		gameplay.parkingArea = new GameObject[playerPostion [levelSuffle [levelIndex]].Length-1];
+		for (int i=0; i<playerPostion[levelSuffle[levelIndex]].Length; i++) 
 		{
 
 			// Any value other than 1 turns the marker itself by 180°. The flip must come before
 			// the spawns below, because they copy the marker's rotation.
-			if (playerRotation [levelSuffle [vehiclePos]] [i] != 1) 
+			if (playerRotation [levelSuffle [levelIndex]] [i] != 1) 
 			{
-				vehiclePostion.transform.GetChild(playerPostion [levelSuffle [vehiclePos]] [i]).transform.eulerAngles=
+				vehiclePostion.transform.GetChild(playerPostion [levelSuffle [levelIndex]] [i]).transform.eulerAngles=
 					new Vector3(0,
-						vehiclePostion.transform.GetChild(playerPostion [levelSuffle [vehiclePos]] [i]).transform.eulerAngles.y
+						vehiclePostion.transform.GetChild(playerPostion [levelSuffle [levelIndex]] [i]).transform.eulerAngles.y
 						+180,0);
 			}
 
@@ -395,8 +395,8 @@ public class LoadTrain : MonoBehaviour
 			{
 
                 gameplay.MainPlayer = Instantiate (Train [vehicleNum], 
-                    vehiclePostion.transform.GetChild (playerPostion [levelSuffle [vehiclePos]] [i]).transform.position,
-				                                vehiclePostion.transform.GetChild (playerPostion [levelSuffle [vehiclePos]] [i]).transform.rotation);
+                    vehiclePostion.transform.GetChild (playerPostion [levelSuffle [levelIndex]] [i]).transform.position,
+				                                vehiclePostion.transform.GetChild (playerPostion [levelSuffle [levelIndex]] [i]).transform.rotation);
 
 
 
@@ -410,8 +410,8 @@ public class LoadTrain : MonoBehaviour
 				// Every spot uses the first prefab.
 				gameplay.parkingArea [i-1] = Instantiate (ParkingArea [0], 
 				                              
-				                          vehiclePostion.transform.GetChild (playerPostion [levelSuffle [vehiclePos]] [i]).transform.position,
-				                          vehiclePostion.transform.GetChild (playerPostion [levelSuffle [vehiclePos]] [i]).transform.rotation);
+				                          vehiclePostion.transform.GetChild (playerPostion [levelSuffle [levelIndex]] [i]).transform.position,
+				                          vehiclePostion.transform.GetChild (playerPostion [levelSuffle [levelIndex]] [i]).transform.rotation);
 
 
 			}
