@@ -115,8 +115,8 @@ public static class LevelScene
     }
 
     /// <summary>
-    /// A track piece as SCOPE.md describes it: the root switches between two tagged curves two levels
-    /// below it, and carries the Stoper that sets up stops, lights, signs and crossing.
+    /// A track piece: the root switches between two tagged curves two levels below it, and carries
+    /// the Stoper that sets up stops, lights, signs and crossing.
     /// </summary>
     public static GameObject TrackPiece(string name, Texture2D[] lightTextures, Texture2D[] signTextures)
     {

@@ -7,8 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// J1–J3: the level starts through CarGameplay as the scene starts it, sets up each piece and ends on
-/// its clock.
+/// The level starts through CarGameplay as the scene starts it, sets up each piece and ends on its
+/// clock.
 /// </summary>
 public class LevelTests
 {

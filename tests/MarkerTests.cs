@@ -3,8 +3,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J4–J5: the markers the player's train passes, as the engine's contact messages reach coindeduct
-/// and removeTag, and switching track at a double track.
+/// The markers the player's train passes, as the engine's contact messages reach coindeduct and
+/// removeTag, and switching track at a double track.
 /// </summary>
 public class MarkerTests
 {

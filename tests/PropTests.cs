@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J6–J13: the scene props, sound switch and ads, driven by frames, time, keys and UI calls.
+/// The scene props, sound switch and ads, driven by frames, time, keys and UI calls.
 /// </summary>
 public class PropTests
 {
