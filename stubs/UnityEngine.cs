@@ -6,7 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using N = System.Numerics;
+using Numerics = System.Numerics;
 
 namespace UnityEngine
 {
@@ -258,18 +258,18 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public float magnitude { get { return ((N.Vector3)this).Length(); } }
+		public float magnitude { get { return ((Numerics.Vector3)this).Length(); } }
 
-		public static implicit operator N.Vector3(Vector3 v) { return new N.Vector3(v.x, v.y, v.z); }
-		public static implicit operator Vector3(N.Vector3 v) { return new Vector3(v.X, v.Y, v.Z); }
-		public static Vector3 operator +(Vector3 a, Vector3 b) { return (N.Vector3)a + (N.Vector3)b; }
-		public static Vector3 operator -(Vector3 a, Vector3 b) { return (N.Vector3)a - (N.Vector3)b; }
+		public static implicit operator Numerics.Vector3(Vector3 v) { return new Numerics.Vector3(v.x, v.y, v.z); }
+		public static implicit operator Vector3(Numerics.Vector3 v) { return new Vector3(v.X, v.Y, v.Z); }
+		public static Vector3 operator +(Vector3 a, Vector3 b) { return (Numerics.Vector3)a + (Numerics.Vector3)b; }
+		public static Vector3 operator -(Vector3 a, Vector3 b) { return (Numerics.Vector3)a - (Numerics.Vector3)b; }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
 		{
 			float d = Distance(current, target);
-			return d <= maxDistanceDelta || d == 0 ? target : (N.Vector3)current + ((N.Vector3)target - (N.Vector3)current) * (maxDistanceDelta / d);
+			return d <= maxDistanceDelta || d == 0 ? target : (Numerics.Vector3)current + ((Numerics.Vector3)target - (Numerics.Vector3)current) * (maxDistanceDelta / d);
 		}
 
 		public override string ToString() { return "(" + x.ToString("F2") + ", " + y.ToString("F2") + ", " + z.ToString("F2") + ")"; }
@@ -284,14 +284,14 @@ namespace UnityEngine
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
-		public static implicit operator N.Quaternion(Quaternion q) { return new N.Quaternion(q.x, q.y, q.z, q.w); }
-		public static implicit operator Quaternion(N.Quaternion q) { return new Quaternion(q.X, q.Y, q.Z, q.W); }
-		public static Quaternion operator *(Quaternion a, Quaternion b) { return (N.Quaternion)a * (N.Quaternion)b; }
-		public static Vector3 operator *(Quaternion q, Vector3 v) { return N.Vector3.Transform(v, q); }
+		public static implicit operator Numerics.Quaternion(Quaternion q) { return new Numerics.Quaternion(q.x, q.y, q.z, q.w); }
+		public static implicit operator Quaternion(Numerics.Quaternion q) { return new Quaternion(q.X, q.Y, q.Z, q.W); }
+		public static Quaternion operator *(Quaternion a, Quaternion b) { return (Numerics.Quaternion)a * (Numerics.Quaternion)b; }
+		public static Vector3 operator *(Quaternion q, Vector3 v) { return Numerics.Vector3.Transform(v, q); }
 
 		public static Quaternion Euler(float x, float y, float z)
 		{
-			return N.Quaternion.CreateFromYawPitchRoll(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, z * Mathf.Deg2Rad);
+			return Numerics.Quaternion.CreateFromYawPitchRoll(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, z * Mathf.Deg2Rad);
 		}
 
 		public Vector3 eulerAngles
@@ -307,9 +307,9 @@ namespace UnityEngine
 
 		static float Degrees(float radians) { return (radians / Mathf.Deg2Rad + 360) % 360; }
 
-		public static Quaternion Inverse(Quaternion q) { return N.Quaternion.Inverse(q); }
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return N.Quaternion.Lerp(a, b, Math.Clamp(t, 0, 1)); }
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) { return N.Quaternion.Slerp(a, b, Math.Clamp(t, 0, 1)); }
+		public static Quaternion Inverse(Quaternion q) { return Numerics.Quaternion.Inverse(q); }
+		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return Numerics.Quaternion.Lerp(a, b, Math.Clamp(t, 0, 1)); }
+		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) { return Numerics.Quaternion.Slerp(a, b, Math.Clamp(t, 0, 1)); }
 
 		/// <summary>
 		/// Turns forward (+z) toward the direction with y up; a zero direction gives identity.
